@@ -11,7 +11,7 @@ namespace RESTfulExtension
     /// </summary>
     public static class EnumerableExtensions
     {
-        static String Oggregate(this IEnumerable<string> source, String delimiter)
+        static String Join(this IEnumerable<string> source, String delimiter)
         {
             StringBuilder ret = new StringBuilder();
             ret.Append(source.First());
@@ -50,7 +50,7 @@ namespace RESTfulExtension
                                     pow.Name == func.Parameters[1].Name
                                 )
                                 {
-                                    return source.Oggregate((string)str.Value);
+                                    return source.Join((string)str.Value);
                                 }
                             }
 
