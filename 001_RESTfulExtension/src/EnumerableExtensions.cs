@@ -32,22 +32,22 @@ namespace RESTfulExtension
             var exp = func.Body as BinaryExpression;
             if (exp != null && exp.NodeType == ExpressionType.Add)
             {
-                var wtf = exp.Left as BinaryExpression;
-                if (wtf != null && wtf.NodeType == ExpressionType.Add)
+                var left = exp.Left as BinaryExpression;
+                if (left != null && left.NodeType == ExpressionType.Add)
                 {
 
-                    var s = wtf.Left as ParameterExpression;
+                    var s = left.Left as ParameterExpression;
                     if (s != null)
                     {
-                        var str = wtf.Right as ConstantExpression;
+                        var str = left.Right as ConstantExpression;
                         if (str != null)
                         {
-                            var pow = exp.Right as ParameterExpression;
-                            if(pow != null)
+                            var right = exp.Right as ParameterExpression;
+                            if(right != null)
                             {
                                 if(
                                     s.Name == func.Parameters[0].Name &&
-                                    pow.Name == func.Parameters[1].Name
+                                    right.Name == func.Parameters[1].Name
                                 )
                                 {
                                     return source.Join((string)str.Value);
